@@ -25,6 +25,7 @@ internal static class Program
         ICloneRepositories clone = new CloneRepositoriesHandler(new GitCloneRunner());
         IRemoveProfile remove = new RemoveProfileHandler(store);
 
+        var cloneFolder = Path.GetFullPath(args[0]);
         var ids = new List<string>();
         foreach (var folder in args.Skip(1))
         {
@@ -47,7 +48,7 @@ internal static class Program
             }
 
             var specs = repositories!
-                .Select(r => new CloneSpec { ProfileId = r.ProfileId, CloneUrl = r.CloneUrl, LocalPath = Path.Combine(Path.GetFullPath(args[0]), r.ProfileId, r.Name) })
+                .Select(r => new CloneSpec { ProfileId = r.ProfileId, CloneUrl = r.CloneUrl, LocalPath = Path.Combine(cloneFolder, r.ProfileId, r.Name) })
                 .ToList();
             var cloned = await clone.ExecuteAsync(specs);
             Console.WriteLine($"clone repositories: {Describe(cloned)}");
