@@ -3,6 +3,7 @@ namespace Velreza.Gitnautica.Provider.Application;
 using System.Collections.Generic;
 using Velreza.Gitnautica.Provider.Domain;
 using Velreza.Result;
+using Velreza.Result.Errors;
 
 /// <summary>
 /// Clones repositories using stored profiles for authentication.
@@ -37,7 +38,7 @@ public sealed class CloneRepositoriesHandler : ICloneRepositories
             {
                 // The runner's own error is passed on when present, otherwise a generic message
                 // stands in.
-                return Result.Error<IReadOnlyList<string>>(result.IsError(out var err) ? err : new Velreza.Result.Errors.SimpleError("Clone failed"));
+                return Result.Error<IReadOnlyList<string>>(result.IsError(out var err) ? err : new SimpleError("Clone failed"));
             }
             paths.Add(path!);
         }

@@ -3,6 +3,7 @@ namespace Velreza.Gitnautica.Provider.Application;
 using System.Collections.Generic;
 using Velreza.Gitnautica.Provider.Domain;
 using Velreza.Result;
+using Velreza.Result.Errors;
 
 /// <summary>
 /// Retrieves stored profiles with login status.
@@ -29,7 +30,7 @@ public sealed class GetStoredProfilesHandler : IGetStoredProfiles
         var profilesResult = await _store.GetProfilesAsync(cancellationToken);
         if (!profilesResult.IsSuccess(out var profiles))
         {
-            return Result.Error<IReadOnlyList<ProfileLoginState>>(profilesResult.IsError(out var err) ? err : new Velreza.Result.Errors.SimpleError("Failed to load profiles"));
+            return Result.Error<IReadOnlyList<ProfileLoginState>>(profilesResult.IsError(out var err) ? err : new SimpleError("Failed to load profiles"));
         }
 
         var states = new List<ProfileLoginState>();

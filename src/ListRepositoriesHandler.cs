@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Velreza.Gitnautica.Provider.Domain;
 using Velreza.Result;
+using Velreza.Result.Errors;
 
 /// <summary>
 /// Lists repositories from selected or all profiles.
@@ -32,7 +33,7 @@ public sealed class ListRepositoriesHandler : IListRepositories
         var profilesResult = await _store.GetProfilesAsync(cancellationToken);
         if (!profilesResult.IsSuccess(out var allProfiles))
         {
-            return Result.Error<IReadOnlyList<RepositoryInfo>>(profilesResult.IsError(out var err) ? err : new Velreza.Result.Errors.SimpleError("Failed to load profiles"));
+            return Result.Error<IReadOnlyList<RepositoryInfo>>(profilesResult.IsError(out var err) ? err : new SimpleError("Failed to load profiles"));
         }
 
         // Null or empty ids mean all profiles; otherwise ids match case-insensitively, and unknown
